@@ -83,7 +83,7 @@ namespace ClipFilter {
 					
 					TopMost = sd.TopMost;
 					WindowState = sd.State;
-					listCommands.SetBounds(listCommands.Location.X, listCommands.Location.Y, sd.ListWidth, listCommands.Size.Height);
+					splitContainer1.SplitterDistance = sd.ListWidth;
 					
 					// Hashtable.Add throws ArgumentException if the file holds two records with
 					// the same name.
