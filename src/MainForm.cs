@@ -121,8 +121,7 @@ namespace ClipFilter {
 		}
 		
 		/// <summary>
-		/// When the form is minimized, neither branch runs. The file then gets the defaults:
-		/// position -1, 480x320, list width 160, not topmost, Normal state.
+		/// When the form is minimized, the bounds from before are saved, in Normal state.
 		/// </summary>
 		public void Serialize(){
 			SerializeData sd = new SerializeData();
@@ -139,6 +138,13 @@ namespace ClipFilter {
 				sd.ListWidth = listCommands.Size.Width;
 				sd.TopMost = this.TopMost;
 				sd.State = WindowState;
+			} else if (WindowState == FormWindowState.Minimized) {
+				sd.X = this.RestoreBounds.X;
+				sd.Y = this.RestoreBounds.Y;
+				sd.Width = this.RestoreBounds.Width;
+				sd.Height = this.RestoreBounds.Height;
+				sd.ListWidth = listCommands.Size.Width;
+				sd.TopMost = this.TopMost;
 			}
 			
 			for(int i = 0; i < listCommands.Items.Count; i++){

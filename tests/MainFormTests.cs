@@ -157,6 +157,16 @@ namespace ClipFilter.Tests {
 			Assert.True(saved.TopMost);
 			Assert.Equal(new object[] { "b", "/bin/b", "-x", true }, Fields(saved.Items[0]));
 
+			// Closed while minimized, the place, size and list width from before stay saved.
+			Show();
+			form.WindowState = FormWindowState.Minimized;
+			for (int i = 0; i < 100 && form.WindowState != FormWindowState.Minimized; i++) { Thread.Sleep(20); Application.DoEvents(); }
+			Assert.Equal(FormWindowState.Minimized, form.WindowState);
+			form.Close();
+			saved = Saved();
+			Assert.Equal(new[] { 30, 40, 500, 350, 200 }, new[] { saved.X, saved.Y, saved.Width, saved.Height, saved.ListWidth });
+			Assert.True(saved.TopMost);
+
 			// X and Y of -1 keep the default place and size.
 			Write(new SerializeData { Width = 700 });
 			Show();
