@@ -102,7 +102,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job1_StartsOnceWhileTheMutexIsHeld() {
+		public void StartsOnceWhileTheMutexIsHeld() {
 			var main = typeof(MainForm).Assembly.EntryPoint;
 			var shown = new List<Form>();
 			Answer(f => { shown.Add(f); f.Close(); });
@@ -126,7 +126,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job2_TextBoxFollowsTheClipboard() {
+		public void TextBoxFollowsTheClipboard() {
 			Clipboard.SetText("first");
 			Show();
 			var text = Find<TextBox>(form);
@@ -140,7 +140,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job3_SettingsComeBackAsSaved() {
+		public void SettingsComeBackAsSaved() {
 			var sd = new SerializeData { X = 30, Y = 40, Width = 500, Height = 350, ListWidth = 200, TopMost = true };
 			sd.Items.Add(Rec("b", "/bin/b", "-x", true));
 			sd.Items.Add(Rec("a"));
@@ -174,7 +174,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job4_NewCommandIsAddedAtTheEndAndSaved() {
+		public void NewCommandIsAddedAtTheEndAndSaved() {
 			Open(Rec("sort"));
 			Answer(f => Fill((CommandForm)f, "up", "tr", "a-z A-Z", true));
 			Item("新規作成").PerformClick();
@@ -183,7 +183,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job4_EmptyOrTakenNameIsRefused() {
+		public void NewCommandWithEmptyOrTakenNameIsRefused() {
 			Open(Rec("sort"));
 			bool empty = false, taken = false;
 			Answer(f => empty = Fill((CommandForm)f, ""));
@@ -196,7 +196,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job5_EditUpdatesOrRenamesInPlace() {
+		public void EditUpdatesOrRenamesInPlace() {
 			Open(Rec("a"), Rec("b"), Rec("c"));
 			List.SelectedIndex = 1;
 			string prefilled = null;
@@ -212,7 +212,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job5_AnotherCommandsNameIsRefused() {
+		public void EditToAnotherCommandsNameIsRefused() {
 			Open(Rec("a"), Rec("b"));
 			List.SelectedIndex = 1;
 			bool refused = false;
@@ -227,7 +227,7 @@ namespace ClipFilter.Tests {
 		[InlineData("keep", "HELLO\n", "正常終了しました")]
 		[InlineData("stderr", "hello\n", "エラー終了しました")]
 		[InlineData("missing", null, "例外が発生しました")]
-		public void Job6_ExecutePipesTheClipboard(string name, string expected, string status) {
+		public void ExecutePipesTheClipboard(string name, string expected, string status) {
 			Open(Rec("trim", "tr", "a-z A-Z", true), Rec("keep", "tr", "a-z A-Z"),
 				Rec("stderr", "sh", "-c \"cat >&2\"", true), Rec("missing", "/nonexistent/command"));
 			Clipboard.SetText("hello");
@@ -239,7 +239,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job6_NoTextOnTheClipboard() {
+		public void ExecuteWithNoTextOnTheClipboard() {
 			Open(Rec("cat"));
 			Clipboard.Clear();
 			List.SelectedIndex = 0;
@@ -248,7 +248,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job7_DuplicateAddsHashesUntilUnique() {
+		public void DuplicateAddsHashesUntilUnique() {
 			Open(Rec("grep", "grep", "-i x", true));
 			List.SelectedIndex = 0;
 			Item("複製").PerformClick();
@@ -258,7 +258,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job8_DeleteAfterConfirmation() {
+		public void DeleteAfterConfirmation() {
 			Open(Rec("a"), Rec("b"));
 			List.SelectedIndex = 0;
 			Answer(box => box.DialogResult = DialogResult.No);
@@ -271,7 +271,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job9_ReorderMovesTheSelection() {
+		public void ReorderMovesTheSelection() {
 			Open(Rec("a"), Rec("b"), Rec("c"));
 			List.SelectedIndex = 2;
 			Item("上へ移動").PerformClick();
@@ -283,7 +283,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job10_AlwaysOnTopFollowsTheCheckMark() {
+		public void AlwaysOnTopFollowsTheCheckMark() {
 			Open();
 			Item("前面に表示").PerformClick();
 			Assert.True(Item("前面に表示").Checked);
@@ -293,7 +293,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job11_SelectionShowsTheCommandLineAndEnablesItems() {
+		public void SelectionShowsTheCommandLineAndEnablesItems() {
 			Open(Rec("a", "/opt/my tool", "x & y"), Rec("b"), Rec("c"));
 			Func<string, bool> on = text => Item(text).Enabled;
 			Assert.False(on("設定") || on("実行") || on("複製") || on("削除") || on("上へ移動") || on("下へ移動"));
@@ -307,7 +307,7 @@ namespace ClipFilter.Tests {
 		}
 
 		[Fact]
-		public void Job12_ExitClosesAndSaves() {
+		public void ExitClosesAndSaves() {
 			Open(Rec("a"));
 			Item("終了").PerformClick();
 			Assert.False(form.Visible);
