@@ -95,9 +95,9 @@ namespace ClipFilter.Tests {
 			dialog.IsTrim = trim;
 			bool message = false;
 			using (Answer(box => { message = true; box.Close(); }))
-				((Button)dialog.AcceptButton).PerformClick();
+				dialog.AcceptButton.PerformClick();
 			bool refused = message && dialog.DialogResult == DialogResult.None;
-			if (dialog.DialogResult == DialogResult.None) ((Button)dialog.CancelButton).PerformClick();
+			if (dialog.DialogResult == DialogResult.None) dialog.CancelButton.PerformClick();
 			return refused;
 		}
 
