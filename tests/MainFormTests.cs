@@ -56,6 +56,14 @@ namespace ClipFilter.Tests {
 			Application.DoEvents();
 		}
 
+		/// <summary>Pumps the window's events until done holds, for up to five seconds.</summary>
+		static void WaitFor(Func<bool> done) {
+			for (var end = DateTime.Now.AddSeconds(5); !done() && DateTime.Now < end; ) {
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
 		ListBox List { get { return Find<ListBox>(form); } }
 		string[] Names { get { return List.Items.Cast<object>().Select(o => o.ToString()).ToArray(); } }
 		string Status { get { return Find<StatusStrip>(form).Items[0].Text; } }
@@ -132,10 +140,7 @@ namespace ClipFilter.Tests {
 			var text = Find<TextBox>(form);
 			Assert.Equal("first", text.Text);
 			Clipboard.SetText("second");
-			for (var end = DateTime.Now.AddSeconds(5); text.Text != "second" && DateTime.Now < end; ) {
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
+			WaitFor(() => text.Text == "second");
 			Assert.Equal("second", text.Text);
 		}
 
@@ -145,9 +150,12 @@ namespace ClipFilter.Tests {
 			sd.Items.Add(Rec("b", "/bin/b", "-x", true));
 			sd.Items.Add(Rec("a"));
 			Write(sd);
+			var bounds = new System.Drawing.Rectangle(30, 40, 500, 350);
 			Show();
 			Assert.Equal(new[] { "b", "a" }, Names);
-			Assert.Equal(new System.Drawing.Rectangle(30, 40, 500, 350), form.Bounds);
+			// The window manager may report the window at 0,0 for a moment before it stands where it was put.
+			WaitFor(() => form.Bounds == bounds);
+			Assert.Equal(bounds, form.Bounds);
 			Assert.Equal(200, List.Width);
 			Assert.True(form.TopMost);
 			Assert.True(Item("前面に表示").Checked);
@@ -159,8 +167,9 @@ namespace ClipFilter.Tests {
 
 			// Closed while minimized, the place, size and list width from before stay saved.
 			Show();
+			WaitFor(() => form.Bounds == bounds);
 			form.WindowState = FormWindowState.Minimized;
-			for (int i = 0; i < 100 && form.WindowState != FormWindowState.Minimized; i++) { Thread.Sleep(20); Application.DoEvents(); }
+			WaitFor(() => form.WindowState == FormWindowState.Minimized);
 			Assert.Equal(FormWindowState.Minimized, form.WindowState);
 			form.Close();
 			saved = Saved();
